@@ -563,9 +563,8 @@ namespace VelviTra
                         // データ読込
                         var reader = new BinaryReader(new MemoryStream(sendCommand("f", "g_7")));
 
-                        // The "g_7" reply is stored in LimitsFiles, the same property that "g1"
-                        // fills in GetThread.
-                        data.LimitsFiles = Static.ReadHexChars(reader);
+                        // The "g_7" reply is the frame-detection timer that SetThread_2 sends as "s_7".
+                        data.DetectFrame = Static.ReadHexChars(reader);
 
                         // ステータス画面更新
                         showProgress(80);
