@@ -302,7 +302,7 @@ namespace VelviTra.Stubs
             public short revents;
         }
 
-        [DllImport("libc", SetLastError = true)]
+        [DllImport("libc")]
         private static extern int openpty(out int master, out int slave, IntPtr name, IntPtr termios, IntPtr winsize);
         [DllImport("libc")]
         private static extern int tcgetattr(int fd, byte[] termios);
@@ -312,13 +312,13 @@ namespace VelviTra.Stubs
         private static extern int tcsetattr(int fd, int action, byte[] termios);
         [DllImport("libc")]
         private static extern IntPtr ttyname(int fd);
-        [DllImport("libc", SetLastError = true)]
+        [DllImport("libc")]
         private static extern int symlink(string target, string path);
         [DllImport("libc")]
         private static extern int poll(ref PollFd fds, IntPtr count, int timeout);
-        [DllImport("libc", SetLastError = true)]
+        [DllImport("libc")]
         private static extern IntPtr read(int fd, byte[] buffer, IntPtr count);
-        [DllImport("libc", SetLastError = true)]
+        [DllImport("libc")]
         private static extern IntPtr write(int fd, byte[] buffer, IntPtr count);
         [DllImport("libc")]
         private static extern int close(int fd);
