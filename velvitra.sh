@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Builds and checks the program on Debian under Mono.
-#   ./velvitra.sh test    builds everything and runs the tests
+#   ./velvitra.sh test    builds everything and runs the tests under Xvfb
 #   ./velvitra.sh start   starts the logger stand-in on /tmp/velvitra-logger, then the program
 # Both install the Debian packages they need when missing and compile the pty shim
 # (stubs/ptyshim.c), which is preloaded so that Mono's SerialPort opens a pseudo-terminal.
@@ -8,7 +8,7 @@ set -euo pipefail
 cd "$(dirname "$0")"
 
 missing=""
-for pkg in mono-devel libmono-system-windows-forms4.0-cil gcc; do
+for pkg in mono-devel libmono-system-windows-forms4.0-cil gcc xvfb; do
     dpkg -s "$pkg" >/dev/null 2>&1 || missing="$missing $pkg"
 done
 if [ -n "$missing" ]; then
@@ -22,7 +22,7 @@ shim="$PWD/stubs/bin/ptyshim.so"
 
 case "${1:-test}" in
     test)
-        LD_PRELOAD="$shim" dotnet test tests
+        xvfb-run -a env LD_PRELOAD="$shim" dotnet test tests
         ;;
     start)
         dotnet build src

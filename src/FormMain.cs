@@ -39,12 +39,10 @@ namespace VelviTra
 
                 // COM 通信ポート設定
                 m_portConfig.PortName = Settings.Default.PortName;
-                // Baud rate, parity, data bits and stop bits are fixed here; only the port name
-                // comes from saved settings.
-                m_portConfig.BaudRate = 38400;
-                m_portConfig.Parity = Parity.None;
-                m_portConfig.DataBits = 8;
-                m_portConfig.StopBits = StopBits.One;
+                m_portConfig.BaudRate = Settings.Default.BaudRate;
+                m_portConfig.Parity = (Parity)Enum.Parse(typeof(Parity), Settings.Default.Parity);
+                m_portConfig.DataBits = Settings.Default.DataBits;
+                m_portConfig.StopBits = (StopBits)Enum.Parse(typeof(StopBits), Settings.Default.StopBits);
 
                 // COM ポート
                 foreach (var port in SerialPort.GetPortNames())
