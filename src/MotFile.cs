@@ -172,9 +172,11 @@ namespace VelviTra
         {
             for (; length > 0; length--)
             {
+                byte value = p.ReadByte();
+
                 if (0x00000000 <= address && address < m_data.Attribute.Length)
                 {
-                    m_data.Attribute[address] = p.ReadByte();
+                    m_data.Attribute[address] = value;
                 }
                 else
                 {
@@ -182,7 +184,7 @@ namespace VelviTra
 
                     if ((offset <= address) && (address < (offset + m_data.Data.Length)))
                     {
-                        m_data.Data[(address - offset)] = p.ReadByte();
+                        m_data.Data[(address - offset)] = value;
                     }
                 }
                 address++;

@@ -53,6 +53,14 @@ namespace VelviTra.Tests
         }
 
         [Fact]
+        public void Read_drops_the_bytes_of_a_record_before_the_block_window_without_shifting_the_rest()
+        {
+            var data = Read(Record('3', 0xFFFBFFFE, 4, 0xAA, 0xBB, 0x01, 0x02) + "\n");
+
+            Assert.Equal(new byte[] { 0x01, 0x02, 0xFF }, data.Data.Take(3).ToArray());
+        }
+
+        [Fact]
         public void Read_rejects_a_record_with_a_wrong_checksum()
         {
             var line = Record('1', 0x0000, 2, 0x45, 0x4D);
