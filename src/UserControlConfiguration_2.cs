@@ -72,9 +72,9 @@ namespace VelviTra
                 return;
             }
 
-            // DetectFrame is stored in tenths of the shown value; below 0.3 it is treated as off,
-            // e.g. 25 shows as 2.5 with the box checked.
-            if (m_data.DetectFrame < 0.3)
+            // DetectFrame is stored in tenths of the shown value; below 3 (shown 0.3) it is treated
+            // as off, e.g. 25 shows as 2.5 with the box checked.
+            if (m_data.DetectFrame < 3)
             {
                 checkBoxDetectFrame.Checked = false;
             }
