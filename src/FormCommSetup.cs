@@ -29,16 +29,19 @@ namespace VelviTra
         private void buttonOk_Click(object sender, EventArgs e)
         {
             try {
-                // Fields are assigned one by one; if a later parse fails, earlier fields keep
-                // their new values.
-                m_portConf.BaudRate = int.Parse(comboBoxBitRate.Text);
-                m_portConf.Parity = (Parity)Enum.Parse(typeof(Parity), comboBoxParity.Text);
-                m_portConf.DataBits = int.Parse(comboBoxDataBits.Text);
+                // Every field is parsed before any is assigned, so a failed parse leaves the
+                // configuration as it was.
+                int baudRate = int.Parse(comboBoxBitRate.Text);
+                Parity parity = (Parity)Enum.Parse(typeof(Parity), comboBoxParity.Text);
+                int dataBits = int.Parse(comboBoxDataBits.Text);
                 m_portConf.StopBits = (StopBits)Enum.Parse(typeof(StopBits), comboBoxStopBits.Text);
+                m_portConf.BaudRate = baudRate;
+                m_portConf.Parity = parity;
+                m_portConf.DataBits = dataBits;
+                DialogResult = DialogResult.OK;
             }
             catch(Exception ex) {
-                // The error is shown, but the OK button's DialogResult still closes the dialog as
-                // OK.
+                // The error is shown and the dialog stays open.
                 MessageBox.Show(ex.Message);
             }
         }
