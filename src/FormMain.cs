@@ -138,7 +138,8 @@ namespace VelviTra
 
         /// <summary>
         /// The port name is saved only after Open succeeds. A failed open throws to the caller, but
-        /// the finally block still refreshes the controls.
+        /// the catch block still refreshes the controls; after a good open GetVersion does that
+        /// once the version query ends.
         /// </summary>
         void    PortOpen()
         {
@@ -162,10 +163,11 @@ namespace VelviTra
                 // バージョン取得呼び出し
                 GetVersion();
             }
-            finally
+            catch
             {
                 // 各コントロール制御
                 UpdateControlState(false);
+                throw;
             }
         }
         /// <summary>
@@ -216,7 +218,7 @@ namespace VelviTra
             try
             {
                 // 通信設定ダイアログ
-                FormCommSetup   dialog = new FormCommSetup(m_portConfig);
+                using FormCommSetup   dialog = new FormCommSetup(m_portConfig);
 
                 // The dialog edits m_portConfig itself; on OK those values are also copied to
                 // settings, and they take effect at the next open.

@@ -83,7 +83,7 @@ namespace VelviTra
                 }
                 catch (Exception ex)
                 {
-                    return Properties.Resources.Ending + " : " + ex.Message;
+                    return Properties.Resources.Erasing + " : " + ex.Message;
                 }
 
                 // 書き込み準備

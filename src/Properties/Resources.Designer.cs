@@ -59,6 +59,11 @@ namespace VelviTra.Properties
             get { return ResourceManager.GetString("Value_0_Receiving"); }
         }
 
+        internal static string Erasing
+        {
+            get { return ResourceManager.GetString("Erasing"); }
+        }
+
         internal static string Writing
         {
             get { return ResourceManager.GetString("Writing"); }
