@@ -27,7 +27,7 @@ namespace VelviTra
         public int SendCommand(string command, string param, byte[] data = null)
         {
             // Stale input is discarded so the status read belongs to this command.
-            this.Flash();
+            this.Flush();
 
             // Cleared so a reply with no data never returns the previous command's bytes.
             m_data = null;
@@ -58,7 +58,7 @@ namespace VelviTra
             return (status < 0 || status > MAX_DATA_LENGTH);
         }
 
-        protected void Flash()
+        protected void Flush()
         {
             m_port.Purge();
         }
