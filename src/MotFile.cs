@@ -77,17 +77,17 @@ namespace VelviTra
             switch (type)
             {
                 case '0':
-                    OnSRecodeHeader(r, length - 2);
+                    OnSRecordHeader(r, length - 2);
                     break;
                 case '1':
                 case '2':
                 case '3':
-                    OnSRecodeData(address, r, length - offset - 1);
+                    OnSRecordData(address, r, length - offset - 1);
                     break;
                 case '7':
                 case '8':
                 case '9':
-                    OnSRecodeEnd(address);
+                    OnSRecordEnd(address);
                     break;
                 default:
                     break;
@@ -164,11 +164,11 @@ namespace VelviTra
             return (int)getlong(p, length);
         }
 
-        protected void OnSRecodeHeader(BinaryReader p, int length)
+        protected void OnSRecordHeader(BinaryReader p, int length)
         {
         }
 
-        protected void OnSRecodeData(long address, BinaryReader p, int length)
+        protected void OnSRecordData(long address, BinaryReader p, int length)
         {
             for (; length > 0; length--)
             {
@@ -191,7 +191,7 @@ namespace VelviTra
             }
         }
 
-        protected void OnSRecodeEnd(long address)
+        protected void OnSRecordEnd(long address)
         {
             // do nothing;
         }
