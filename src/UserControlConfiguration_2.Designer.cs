@@ -107,7 +107,7 @@ namespace VelviTra
             this.Controls.Add(this.buttonGet);
             this.Controls.Add(this.buttonSet);
             this.Name = "UserControlConfiguration_2";
-            this.Load += new System.EventHandler(this.UserControlConfiguration_Load);
+            this.Load += new System.EventHandler(this.UserControlConfiguration_2_Load);
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownFrameTimer)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -146,7 +146,7 @@ namespace VelviTra
             m_data.SetIdCode(grade);
         }
 
-        private void UserControlConfiguration_Load(object sender, EventArgs e)
+        private void UserControlConfiguration_2_Load(object sender, EventArgs e)
         {
             // The grade must be applied before controls are filled so the data matches the current
             // grade.
