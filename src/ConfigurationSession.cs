@@ -635,8 +635,6 @@ namespace VelviTra
                         // Get Version 送信
                         var result =  sendCommand("f", "ver");
 
-                        var reader = new BinaryReader(new MemoryStream(result));
-
                         // The reply is taken as ASCII text as it stands, with no trimming.
                         data.SetVersion(Encoding.ASCII.GetString(result));
                     }
@@ -660,8 +658,6 @@ namespace VelviTra
 
                         // Get Function 送信
                         var result =  sendCommand("f", "fnc");
-
-                        var reader = new BinaryReader(new MemoryStream(result));
 
                         data.SetFunction(Encoding.ASCII.GetString(result));
                     }
