@@ -61,7 +61,7 @@ namespace VelviTra
                     string param = "code";
                     for (int i = 0; i < 16; i++)
                     {
-                        param += string.Format("{0:X2}", (int)code[i]);
+                        param += string.Format("{0:X2}", code[i]);
                     }
                     sendCommand("p", param);
 
