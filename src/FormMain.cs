@@ -23,7 +23,7 @@ namespace VelviTra
             InitializeComponent();
 
             // The stored integer is cast to GRADE without any range check.
-            Globals.Global.Grade = (GRADE)Enum.ToObject(typeof(GRADE), Settings.Default.Grade);
+            Globals.Global.Grade = (GRADE)Settings.Default.Grade;
 
             // 設定データセット
             userControlConfiguration.SetData(m_data);
