@@ -63,10 +63,10 @@ namespace VelviTra
 
             switch (m_data.Edition)
             {
-                case 1:
+                case ConfigurationData.COMMAND_EDITION:
                     comboBoxEdition.SelectedIndex = 1;
                     break;
-                case 2:
+                case ConfigurationData.SCRIPT_EDITION:
                     comboBoxEdition.SelectedIndex = 0;
                     break;
                 default:
@@ -76,30 +76,30 @@ namespace VelviTra
 
             switch (m_data.BitRate)
             {
-                case 0x0000: comboBoxBitRate.SelectedIndex = 0; break;
-                case 0x0100: comboBoxBitRate.SelectedIndex = 1; break;
-                case 0x0200: comboBoxBitRate.SelectedIndex = 2; break;
-                case 0x0300: comboBoxBitRate.SelectedIndex = 3; break;
-                case 0x0400: comboBoxBitRate.SelectedIndex = 4; break;
-                case 0x0500: comboBoxBitRate.SelectedIndex = 5; break;
-                case 0x0600: comboBoxBitRate.SelectedIndex = 6; break;
-                case 0x0700: comboBoxBitRate.SelectedIndex = 7; break;
-                case 0x0800: comboBoxBitRate.SelectedIndex = 8; break;
-                case 0x0900: if (comboBoxBitRate.Items.Count > 9) { comboBoxBitRate.SelectedIndex = 9; } break;
+                case ConfigurationData.RATE_300: comboBoxBitRate.SelectedIndex = 0; break;
+                case ConfigurationData.RATE_1200: comboBoxBitRate.SelectedIndex = 1; break;
+                case ConfigurationData.RATE_2400: comboBoxBitRate.SelectedIndex = 2; break;
+                case ConfigurationData.RATE_4800: comboBoxBitRate.SelectedIndex = 3; break;
+                case ConfigurationData.RATE_9600: comboBoxBitRate.SelectedIndex = 4; break;
+                case ConfigurationData.RATE_19200: comboBoxBitRate.SelectedIndex = 5; break;
+                case ConfigurationData.RATE_38400: comboBoxBitRate.SelectedIndex = 6; break;
+                case ConfigurationData.RATE_57600: comboBoxBitRate.SelectedIndex = 7; break;
+                case ConfigurationData.RATE_115200: comboBoxBitRate.SelectedIndex = 8; break;
+                case ConfigurationData.RATE_230400: if (comboBoxBitRate.Items.Count > 9) { comboBoxBitRate.SelectedIndex = 9; } break;
                 default: comboBoxBitRate.SelectedIndex = 9; break;
             }
 
             switch (m_data.DataBits)
             {
-                case 0x0000: comboBoxDataBits.SelectedIndex = 1; break;
-                case 0x8000: comboBoxDataBits.SelectedIndex = 0; break;
+                case ConfigurationData.DATABITS_8: comboBoxDataBits.SelectedIndex = 1; break;
+                case ConfigurationData.DATABITS_7: comboBoxDataBits.SelectedIndex = 0; break;
                 default: comboBoxDataBits.SelectedIndex = 1; break;
             }
 
             switch (m_data.StopBits)
             {
-                case 0x0000: comboBoxStopBits.SelectedIndex = 0; break;
-                case 0x4000: comboBoxStopBits.SelectedIndex = 1; break;
+                case ConfigurationData.STOPBITS_1: comboBoxStopBits.SelectedIndex = 0; break;
+                case ConfigurationData.STOPBITS_2: comboBoxStopBits.SelectedIndex = 1; break;
                 default: comboBoxStopBits.SelectedIndex = 0; break;
             }
 
@@ -131,37 +131,37 @@ namespace VelviTra
             switch (comboBoxEdition.SelectedIndex)
             {
                 case 0:
-                    m_data.Edition = 0x02;
+                    m_data.Edition = ConfigurationData.SCRIPT_EDITION;
                     break;
                 case 1:
-                    m_data.Edition = 0x01;
+                    m_data.Edition = ConfigurationData.COMMAND_EDITION;
                     break;
             }
 
             switch (comboBoxBitRate.SelectedIndex)
             {
-                case 0: m_data.BitRate = 0x0000; break;
-                case 1: m_data.BitRate = 0x0100; break;
-                case 2: m_data.BitRate = 0x0200; break;
-                case 3: m_data.BitRate = 0x0300; break;
-                case 4: m_data.BitRate = 0x0400; break;
-                case 5: m_data.BitRate = 0x0500; break;
-                case 6: m_data.BitRate = 0x0600; break;
-                case 7: m_data.BitRate = 0x0700; break;
-                case 8: m_data.BitRate = 0x0800; break;
-                case 9: m_data.BitRate = 0x0900; break;
+                case 0: m_data.BitRate = ConfigurationData.RATE_300; break;
+                case 1: m_data.BitRate = ConfigurationData.RATE_1200; break;
+                case 2: m_data.BitRate = ConfigurationData.RATE_2400; break;
+                case 3: m_data.BitRate = ConfigurationData.RATE_4800; break;
+                case 4: m_data.BitRate = ConfigurationData.RATE_9600; break;
+                case 5: m_data.BitRate = ConfigurationData.RATE_19200; break;
+                case 6: m_data.BitRate = ConfigurationData.RATE_38400; break;
+                case 7: m_data.BitRate = ConfigurationData.RATE_57600; break;
+                case 8: m_data.BitRate = ConfigurationData.RATE_115200; break;
+                case 9: m_data.BitRate = ConfigurationData.RATE_230400; break;
             }
 
             switch (comboBoxDataBits.SelectedIndex)
             {
-                case 0: m_data.DataBits = 0x8000; break;
-                case 1: m_data.DataBits = 0x0000; break;
+                case 0: m_data.DataBits = ConfigurationData.DATABITS_7; break;
+                case 1: m_data.DataBits = ConfigurationData.DATABITS_8; break;
             }
 
             switch (comboBoxStopBits.SelectedIndex)
             {
-                case 0: m_data.StopBits = 0x0000; break;
-                case 1: m_data.StopBits = 0x4000; break;
+                case 0: m_data.StopBits = ConfigurationData.STOPBITS_1; break;
+                case 1: m_data.StopBits = ConfigurationData.STOPBITS_2; break;
             }
             m_data.RtsFlowControl = checkBoxRtsFlowControl.Checked;
             m_data.CommErrorAutoClear = checkBoxCommErrorAutoClear.Checked;
