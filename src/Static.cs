@@ -11,8 +11,8 @@ namespace VelviTra
         /// </summary>
         public static int ReadHexChars(this BinaryReader reader, int n)
         {
-            var stream = new String(reader.ReadChars(n));
-            return int.Parse(stream, NumberStyles.AllowHexSpecifier);
+            var text = new String(reader.ReadChars(n));
+            return int.Parse(text, NumberStyles.AllowHexSpecifier);
         }
 
         public static int ReadHexChars(this BinaryReader reader)
