@@ -12,6 +12,19 @@ namespace VelviTra.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>
+        /// Mono writes a setting still at its default as an empty value, which the next start
+        /// can't parse, so each setting is given its own value before it is written.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (global::System.Configuration.SettingsProperty property in Properties)
+            {
+                this[property.Name] = this[property.Name];
+            }
+            base.Save();
+        }
+
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("COM1")]
         public string PortName
